@@ -11,6 +11,7 @@ namespace UnityEngine.Monetization
         public static void Initialize(string gameId, bool testMode)
         {
             initialized = true;
+            Engine.Print("Unity Ads initialized");
         }
 
         public static bool IsReady(string placementId)

@@ -33,6 +33,7 @@ namespace GooglePlayGames
         public static PlayGamesPlatform Activate()
         {
             Social.Active = Instance;
+            Engine.Print("Play Games activated");
             return Instance;
         }
 
