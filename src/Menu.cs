@@ -152,10 +152,12 @@ public class Menu : MonoBehaviour {
 
     public void SignIn()
     {
-        // The callback ignores success, so a failed sign-in is still recorded as signed in.
         Social.localUser.Authenticate((bool success) => {
-            PlayerPrefs.SetInt("signedin", 1);
-            signedIn = true;
+            if (success)
+            {
+                PlayerPrefs.SetInt("signedin", 1);
+                signedIn = true;
+            }
             signInPanel.SetActive(false);
         });
     }

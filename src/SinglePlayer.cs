@@ -29,7 +29,7 @@ public class SinglePlayer : MonoBehaviour {
     private int rotateInt;
 
     /// <summary>
-    /// Eighteen pars per course; only the first two tables are used by SetParTexts.
+    /// Eighteen pars per course, one table per course, picked by SetParTexts.
     /// </summary>
     private int[] coursePar1 = new int[] { 2, 2, 2, 2, 2, 2, 3, 2, 3, 3, 3, 2, 2, 2, 2, 2, 2, 2 };
     private int[] coursePar2 = new int[] { 2, 2, 2, 2, 2, 3, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 3 };
@@ -563,13 +563,19 @@ public class SinglePlayer : MonoBehaviour {
         submitLeaderboard(aces, leaderboardAces);
         submitLeaderboard(rounds, leaderboardCompleteRounds);
 
-        // Only courses 0 and 1 post a score to a course leaderboard.
+        // Each of courses 0 to 3 posts the round's total to its own leaderboard.
         if (PlayerPrefs.GetInt("course") == 0)
         {
             submitLeaderboard(totalScore, leaderboardHighScoresCourse1);
         } else if (PlayerPrefs.GetInt("course") == 1)
         {
             submitLeaderboard(totalScore, leaderboardHighScoresCourse2);
+        } else if (PlayerPrefs.GetInt("course") == 2)
+        {
+            submitLeaderboard(totalScore, leaderboardHighScoresCourse3);
+        } else if (PlayerPrefs.GetInt("course") == 3)
+        {
+            submitLeaderboard(totalScore, leaderboardHighScoresCourse4);
         }
 
         IncreaseAchievement(achievementFirstRound, 100);
@@ -701,7 +707,7 @@ public class SinglePlayer : MonoBehaviour {
         for (int a = 0; a < parTexts.Length; a++)
         {
 
-            // Courses other than 0 and 1 leave the par texts unchanged and the total at 0.
+            // Courses outside 0 to 3 leave the par texts unchanged and the total at 0.
             if (PlayerPrefs.GetInt("course", 0) == 0)
             {
                 parTexts[a].text = coursePar1[a].ToString();
@@ -712,6 +718,14 @@ public class SinglePlayer : MonoBehaviour {
 
                 parTexts[a].text = coursePar2[a].ToString();
                 parTotal += coursePar2[a];
+            } else if (PlayerPrefs.GetInt("course", 0) == 2)
+            {
+                parTexts[a].text = coursePar3[a].ToString();
+                parTotal += coursePar3[a];
+            } else if (PlayerPrefs.GetInt("course", 0) == 3)
+            {
+                parTexts[a].text = coursePar4[a].ToString();
+                parTotal += coursePar4[a];
             }
 
         }
