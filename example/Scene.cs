@@ -81,6 +81,7 @@ public static class Scene
         tp.currentPlayerGo = tp.players[0];
         tp.ballPos = Make("AimPivot", two);
         tp.aimBalls = new[] { Place("AimBall 1", tp.ballPos, "Aim", Vector3.zero), Place("AimBall 2", tp.ballPos, "Aim", Vector3.zero) };
+        tp.aimBalls[1].SetActive(false);
         tp.cameras = Cameras(two);
         tp.menuCam = menuCam;
         tp.audioSource = two.AddComponent<AudioSource>();

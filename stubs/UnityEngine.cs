@@ -20,7 +20,7 @@ namespace UnityEngine
         /// </summary>
         public static T[] FindObjectsOfType<T>()
         {
-            return Engine.components.Where(c => c.gameObject.activeInHierarchy).OfType<T>().ToArray();
+            return Engine.components.Where(c => c is T && c.gameObject.activeInHierarchy).Cast<T>().ToArray();
         }
     }
 
