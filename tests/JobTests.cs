@@ -56,6 +56,11 @@ public class JobTests
         return Find<TwoPlayer>();
     }
 
+    int AdsShown()
+    {
+        return screen.ToString().Split("ad shown: video").Length - 1;
+    }
+
     static string Texts(UnityEngine.UI.Text[] texts)
     {
         return string.Join(" ", texts.Select(t => t.text));
@@ -250,7 +255,7 @@ public class JobTests
         }
         Assert.Equal(1, PlayerPrefs.GetInt("rounds"));
         Assert.True(sp.playAgainPanel.activeSelf);
-        Assert.Equal(2, screen.ToString().Split("ad shown: video").Length - 1);
+        Assert.Equal(2, AdsShown());
         Assert.Equal(new long[] { 18 }, PlayGamesPlatform.Instance.scores["LEADERBOARD_ID_COURSE_3"]);
         Assert.Equal(100, PlayGamesPlatform.Instance.achievements["ACHIEVEMENT_ID_FIRST_ROUND"]);
         Play("SinglePlayer.PlayAgain", "wait 0.1");
@@ -310,6 +315,14 @@ public class JobTests
         Assert.True(sp.mainPanel.activeSelf);
         Play("CameraController.ChangeCamera");
         Assert.Equal(new[] { false, true, false }, sp.cameras.Select(c => c.gameObject.activeSelf));
+        Play("SinglePlayer.Home", "SinglePlayer.Yes", "wait 0.1");
+        TwoPlayer tp = TwoPlayers();
+        Play("TwoPlayer.ChangeCamera", "TwoPlayer.ChangeCamera");
+        Assert.True(tp.cameras[2].gameObject.activeSelf);
+        Assert.False(tp.mainPanel.activeSelf);
+        Play("TwoPlayer.ChangeCamera");
+        Assert.True(tp.cameras[0].gameObject.activeSelf);
+        Assert.True(tp.mainPanel.activeSelf);
     }
 
     [Fact]
@@ -332,10 +345,11 @@ public class JobTests
     [Fact]
     public void StoreLinksOpenInPlay()
     {
-        OnePlayer(0);
-        Play("SinglePlayer.Rate", "SinglePlayer.MoreGames", "SinglePlayer.Home", "SinglePlayer.Yes", "wait 0.1");
         TwoPlayers();
-        Play("TwoPlayer.Rate", "TwoPlayer.MoreGames");
+        Play("TwoPlayer.Rate", "TwoPlayer.MoreGames", "TwoPlayer.Home", "TwoPlayer.Yes", "wait 0.1");
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<TwoPlayer>());
+        OnePlayer(0);
+        Play("SinglePlayer.Rate", "SinglePlayer.MoreGames");
         Assert.Contains("open URL: market://details?id=com.evtavik.minigolfadventure", screen.ToString());
         Assert.Contains("open URL: market://search?q=pub:belneDex", screen.ToString());
         Assert.Contains("open URL: market://details?id=com.sampledevhouse.minigolfadventure", screen.ToString());
@@ -362,6 +376,29 @@ public class JobTests
         Assert.Equal("2", tp.holeText.text);
         Assert.Equal(1, tp.currentPlayer);
         Assert.Equal(tp.players[1], tp.currentPlayerGo);
+    }
+
+    [Fact]
+    public void TwoPlayerRoundEndsWithAdsAndPlayAgainStartsOver()
+    {
+        TwoPlayer tp = TwoPlayers();
+        for (int shot = 0; shot < 2 * Scene.holes; shot++)
+        {
+            Hit(2.5f);
+            Play("wait 30");
+            if (shot == 15 || shot == 17)
+            {
+                // The ad comes as hole 10 starts, after both have played hole 9.
+                Assert.Equal(shot == 15 ? 0 : 1, AdsShown());
+            }
+        }
+        Assert.True(tp.playAgainPanel.activeSelf);
+        Assert.Equal("18 18", tp.totalScoreText1.text + " " + tp.totalScoreText2.text);
+        Assert.Equal(2, AdsShown());
+        Play("TwoPlayer.PlayAgain", "wait 0.1");
+        Assert.False(tp.playAgainPanel.activeSelf);
+        Assert.Equal("1", tp.holeText.text);
+        Assert.Equal("0 0", tp.totalScoreText1.text + " " + tp.totalScoreText2.text);
     }
 
     [Fact]
