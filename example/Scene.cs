@@ -65,10 +65,10 @@ public static class Scene
         sp.practicePanel = Make("PracticePanel", gameCanvas.gameObject, false);
         sp.scorecard = Make("Scorecard", gameCanvas.gameObject, false);
         Label(sp.scorecard, "Par");
-        sp.parTexts = Row(sp.scorecard, "");
+        sp.parTexts = Row(sp.scorecard);
         sp.parTotalText = Label(sp.scorecard, "0");
         Label(sp.scorecard, "Score");
-        sp.scoreTexts = Row(sp.scorecard, "");
+        sp.scoreTexts = Row(sp.scorecard);
         sp.scoreTotalText = Label(sp.scorecard, "0");
         sp.homePanel = Make("HomePanel", gameCanvas.gameObject, false);
         sp.playAgainPanel = Make("PlayAgainPanel", gameCanvas.gameObject, false);
@@ -101,13 +101,13 @@ public static class Scene
         // Shown here, as TwoPlayer's first NextHole toggles it off.
         tp.scorecard = Make("Scorecard", canvas);
         Label(tp.scorecard, "Par");
-        tp.parTexts = Row(tp.scorecard, "");
+        tp.parTexts = Row(tp.scorecard);
         tp.parTotalText = Label(tp.scorecard, "0");
         Label(tp.scorecard, "P1");
-        tp.scoretexts1 = Objects(Row(tp.scorecard, ""));
+        tp.scoretexts1 = Objects(Row(tp.scorecard));
         tp.totalScoreText1 = Label(tp.scorecard, "0");
         Label(tp.scorecard, "P2");
-        tp.scoretexts2 = Objects(Row(tp.scorecard, ""));
+        tp.scoretexts2 = Objects(Row(tp.scorecard));
         tp.totalScoreText2 = Label(tp.scorecard, "0");
         tp.homePanel = Make("HomePanel", canvas, false);
         tp.playAgainPanel = Make("PlayAgainPanel", canvas, false);
@@ -191,12 +191,12 @@ public static class Scene
         return meter.powerBar;
     }
 
-    static Text[] Row(GameObject parent, string text)
+    static Text[] Row(GameObject parent)
     {
         Text[] row = new Text[holes];
         for (int i = 0; i < holes; i++)
         {
-            row[i] = Label(parent, text);
+            row[i] = Label(parent, "");
         }
         return row;
     }
