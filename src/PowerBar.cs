@@ -84,7 +84,7 @@ public class PowerBar : MonoBehaviour {
     public void StartPowerBar()
     {
         powerMeterStarted = true;
-        powerText.DOFade(255, 0.1f);
+        powerText.DOFade(1, 0.1f);
         powerText.transform.localScale = new Vector3(0.65f, 0.65f, 0.65f); 
 
     }

@@ -238,7 +238,7 @@ public class SinglePlayer : MonoBehaviour {
             timeSlowing = Time.time;
             isTimeSet = true;
         }
-        else if(velocityMag <= 0.15f && isTimeSet && Time.time - timeSlowing > 2f)
+        else if(velocityMag <= 0.15f && isTimeSet && Time.time - timeSlowing > 2f && !isOB)
         {
             ball.GetComponent<Rigidbody>().drag = 1.5f;
             ball.GetComponent<Rigidbody>().angularDrag = 2f;
@@ -346,10 +346,10 @@ public class SinglePlayer : MonoBehaviour {
     {
         isOB = true;
 
-        obText.DOFade(255, 0.1f);
+        obText.DOFade(1, 0.1f);
         obText.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
         obText.transform.DOScale(1.1f, 2f);
-        obText.DOFade(0, 3f);
+        obText.DOFade(0, 3f).SetDelay(0.1f);
 
 
         // The OB penalty stroke is added only after the delay, once the ball is back at its last
@@ -401,10 +401,10 @@ public class SinglePlayer : MonoBehaviour {
 
             PlayerPrefs.SetInt("aces", aces);
 
-            aceText.DOFade(255, 0.1f);
+            aceText.DOFade(1, 0.1f);
             aceText.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
             aceText.transform.DOScale(1.1f, 2f);
-            aceText.DOFade(0, 3f);
+            aceText.DOFade(0, 3f).SetDelay(0.1f);
 
             if (Social.localUser.authenticated)
             {
@@ -444,10 +444,10 @@ public class SinglePlayer : MonoBehaviour {
 
     public IEnumerator MaxStrokes(float seconds)
     {
-        maxText.DOFade(255, 0.1f);
+        maxText.DOFade(1, 0.1f);
         maxText.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
         maxText.transform.DOScale(1f, 2f);
-        maxText.DOFade(0, 3f);
+        maxText.DOFade(0, 3f).SetDelay(0.1f);
 
         
 

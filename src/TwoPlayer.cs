@@ -164,7 +164,7 @@ public class TwoPlayer : MonoBehaviour
             timeSlowing = Time.time;
             isTimeSet = true;
         }
-        else if (velocityMag <= 0.15f && isTimeSet && Time.time - timeSlowing > 2)
+        else if (velocityMag <= 0.15f && isTimeSet && Time.time - timeSlowing > 2 && !currentPlayerGo.GetComponent<ballAttributes>().isOB)
         {
             currentPlayerGo.GetComponent<Rigidbody>().drag = 1.5f;
             currentPlayerGo.GetComponent<Rigidbody>().angularDrag = 2f;
@@ -430,12 +430,12 @@ public class TwoPlayer : MonoBehaviour
     public IEnumerator MaxStrokes(float seconds)
     {
         currentPlayerGo.GetComponent<ballAttributes>().isFinishedHole = true;
-        // DOFade's alpha runs from 0 to 1, so 255 just drives the text fully opaque within the
-        // short tween before the 3-second fade out.
-        maxText.DOFade(255, 0.1f);
+        // DOFade's alpha runs from 0 to 1, so 1 drives the text fully opaque within the short
+        // tween, and the 3-second fade out waits for it.
+        maxText.DOFade(1, 0.1f);
         maxText.transform.localScale = new Vector3(0.9f, 0.9f, 1);
         maxText.transform.DOScale(1f, 2f);
-        maxText.DOFade(0, 3f);
+        maxText.DOFade(0, 3f).SetDelay(0.1f);
         currentPlayerGo.GetComponent<ballAttributes>().isOB = false;
         currentPlayerGo.GetComponent<MeshRenderer>().enabled = false;
         yield return new WaitForSeconds(seconds);
@@ -448,10 +448,10 @@ public class TwoPlayer : MonoBehaviour
         audioSource.PlayOneShot(inHoleSound, 1);
         if (currentPlayerGo.GetComponent<ballAttributes>().holeScore == 1)
         {
-            aceText.DOFade(255, 0.1f);
+            aceText.DOFade(1, 0.1f);
             aceText.transform.localScale = new Vector3(0.9f, 0.9f, 1);
             aceText.transform.DOScale(1.1f, 2f);
-            aceText.DOFade(0, 3f);
+            aceText.DOFade(0, 3f).SetDelay(0.1f);
         }
        
         yield return new WaitForSeconds(seconds);
@@ -465,10 +465,10 @@ public class TwoPlayer : MonoBehaviour
     /// </summary>
     public IEnumerator WaitOB(float seconds)
     {
-        obText.DOFade(255, 0.1f);
+        obText.DOFade(1, 0.1f);
         obText.transform.localScale = new Vector3(0.9f, 0.9f, 1);
         obText.transform.DOScale(1.1f, 2f);
-        obText.DOFade(0, 3f);
+        obText.DOFade(0, 3f).SetDelay(0.1f);
         yield return new WaitForSeconds(seconds);
         currentPlayerGo.GetComponent<Rigidbody>().freezeRotation = true;
         currentPlayerGo.GetComponent<Rigidbody>().velocity = Vector3.zero;

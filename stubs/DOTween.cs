@@ -1,6 +1,6 @@
 // Stand-in for DOTween (DG.Tweening): a small working replacement for the two tweens the scripts
-// use. A tween takes its start value at its first update, and tweens update every frame in the
-// order made, so a later tween on the same value wins while both run.
+// use. A tween takes its start value at its first update after any delay, and tweens update
+// every frame in the order made, so a later tween on the same value wins while both run.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -30,6 +30,7 @@ namespace DG.Tweening
     {
         internal readonly float duration;
         internal float elapsed;
+        float delay;
         readonly Action begin;
         readonly Action<float> apply;
         bool begun;
@@ -42,8 +43,22 @@ namespace DG.Tweening
             DOTween.tweens.Add(this);
         }
 
+        /// <summary>
+        /// Holds the tween, and the taking of its start value, for delay seconds.
+        /// </summary>
+        public Tweener SetDelay(float delay)
+        {
+            this.delay = delay;
+            return this;
+        }
+
         internal void Update(float deltaTime)
         {
+            if (delay > 0)
+            {
+                delay -= deltaTime;
+                return;
+            }
             if (!begun)
             {
                 begun = true;
