@@ -138,12 +138,12 @@ public class Menu : MonoBehaviour {
 
         if (players == 1)
         {
-            twoPlayer.gameObject.SetActive(false);
-            singlePlayer.gameObject.SetActive(true);
+            twoPlayer.SetActive(false);
+            singlePlayer.SetActive(true);
         } else
         {
-            singlePlayer.gameObject.SetActive(false);
-            twoPlayer.gameObject.SetActive(true);
+            singlePlayer.SetActive(false);
+            twoPlayer.SetActive(true);
         }
 
         menuCam.gameObject.SetActive(false);

@@ -111,7 +111,7 @@ public class TwoPlayer : MonoBehaviour
         }
 
         // The aim pivot follows the ball every frame, so the arrow stays on it while it rolls.
-        ballPos.transform.position = currentPlayerGo.gameObject.transform.position;
+        ballPos.transform.position = currentPlayerGo.transform.position;
         if (rotateInt != 0)
         {
             // Aim speed ramps up by 0.04 per frame while a rotate button is held and stops growing
@@ -189,8 +189,8 @@ public class TwoPlayer : MonoBehaviour
         // scoretexts1, scoretexts2 and holes are indexed by currentHole, so each needs an entry
         // for every hole.
         scoreText.text = currentPlayerGo.GetComponent<ballAttributes>().holeScore.ToString();
-        scoretexts1[currentHole].gameObject.GetComponent<Text>().text = players[0].GetComponent<ballAttributes>().holeScore.ToString();
-        scoretexts2[currentHole].gameObject.GetComponent<Text>().text = players[1].GetComponent<ballAttributes>().holeScore.ToString();
+        scoretexts1[currentHole].GetComponent<Text>().text = players[0].GetComponent<ballAttributes>().holeScore.ToString();
+        scoretexts2[currentHole].GetComponent<Text>().text = players[1].GetComponent<ballAttributes>().holeScore.ToString();
         totalScoreText1.text = players[0].GetComponent<ballAttributes>().totalScore.ToString();
         totalScoreText2.text = players[1].GetComponent<ballAttributes>().totalScore.ToString();
         holeText.text = (currentHole + 1).ToString();
@@ -348,7 +348,7 @@ public class TwoPlayer : MonoBehaviour
         audioSource.PlayOneShot(hitSound, 1);
         // The position before the shot is kept so that an out-of-bounds ball can be put back here
         // in WaitOB.
-        lastPos = currentPlayerGo.gameObject.transform.position;
+        lastPos = currentPlayerGo.transform.position;
         isTimeSet = false;
         currentPlayerGo.GetComponent<Rigidbody>().freezeRotation = false;
         currentPlayerGo.GetComponent<Rigidbody>().drag = 0.05f;
@@ -549,8 +549,8 @@ public class TwoPlayer : MonoBehaviour
         players[1].GetComponent<ballAttributes>().holeScore = 0;
         for (int i = 0; i < scoretexts1.Length; i++)
         {
-            scoretexts1[i].gameObject.GetComponent<Text>().text = "";
-            scoretexts2[i].gameObject.GetComponent<Text>().text = "";
+            scoretexts1[i].GetComponent<Text>().text = "";
+            scoretexts2[i].GetComponent<Text>().text = "";
         }
         playAgainPanel.SetActive(false);
         // Toggling the scorecard twice here leaves it as it was. NextHole then toggles it once
