@@ -162,27 +162,25 @@ public class SinglePlayer : MonoBehaviour {
             cameras[2].transform.LookAt(holeTargets[currentHole].GetComponent<Renderer>().bounds.center);
         }
 
+        ballPos.transform.position = ball.transform.position;
+
+        if (rotateInt != 0)
         {
-            ballPos.transform.position = ball.transform.position;
-
-            if (rotateInt != 0)
+            if (aimSpeedMultiplier <= 3.5f)
             {
-                if (aimSpeedMultiplier <= 3.5f)
-                {
 
-                    // Aiming speeds up while a turn button is held, up to about 3.5, and resets
-                    // when released.
-                    aimSpeedMultiplier = aimSpeedMultiplier + 0.04f;
-
-                }
-                ball.transform.Rotate(0, rotateInt * aimSpeedMultiplier * Time.deltaTime * 30, 0);
-                ballPos.transform.Rotate(0, rotateInt * aimSpeedMultiplier * Time.deltaTime * 30, 0);
+                // Aiming speeds up while a turn button is held, up to about 3.5, and resets
+                // when released.
+                aimSpeedMultiplier = aimSpeedMultiplier + 0.04f;
 
             }
-            else
-            {
-                aimSpeedMultiplier = 0;
-            }
+            ball.transform.Rotate(0, rotateInt * aimSpeedMultiplier * Time.deltaTime * 30, 0);
+            ballPos.transform.Rotate(0, rotateInt * aimSpeedMultiplier * Time.deltaTime * 30, 0);
+
+        }
+        else
+        {
+            aimSpeedMultiplier = 0;
         }
 
         if(isBallMoving)
