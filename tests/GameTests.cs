@@ -12,14 +12,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, driven through the start's scene and typed lines, then
-/// the rules that the jobs rest on.
+/// One test for each thing the game does, driven through the start's scene and typed lines,
+/// then the rules that those rest on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     readonly StringWriter screen = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(screen);
         Engine.Start(Scene.Build);
